@@ -1,0 +1,106 @@
+using UnityEngine;
+
+public class Tuto_pos : MonoBehaviour
+{
+    public GameObject[] img_;
+    public posicion_tablero cerrar;
+    public int pos; 
+
+    private bool sumar;
+    private void Start()
+    {
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        if(sumar){ pos++; sumar=false; }
+        switch(pos)
+        {
+            case 0:
+                img_[0].SetActive(true);
+                img_[1].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false);img_[6].SetActive(false);img_[7].SetActive(false);
+                img_[8].SetActive(false);img_[9].SetActive(false);img_[10].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 1:
+                img_[1].SetActive(true);
+                img_[0].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false);img_[6].SetActive(false);img_[7].SetActive(false);
+                 img_[8].SetActive(false);img_[9].SetActive(false);img_[10].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 2:
+                img_[2].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false); img_[6].SetActive(false);img_[7].SetActive(false);
+                img_[8].SetActive(false);img_[9].SetActive(false);img_[10].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 3:
+                img_[3].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[2].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false);img_[6].SetActive(false);img_[7].SetActive(false);
+                img_[8].SetActive(false);img_[9].SetActive(false);img_[10].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 4:
+                img_[4].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[5].SetActive(false);img_[6].SetActive(false);img_[7].SetActive(false);
+                img_[8].SetActive(false);img_[9].SetActive(false);img_[10].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 5:
+                img_[5].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false);img_[6].SetActive(false);img_[7].SetActive(false);
+                img_[8].SetActive(false);img_[9].SetActive(false);img_[10].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 6:
+                img_[6].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false); img_[7].SetActive(false);
+                img_[8].SetActive(false);img_[9].SetActive(false);img_[10].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 7:
+                img_[7].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false); img_[6].SetActive(false);
+                img_[8].SetActive(false);img_[9].SetActive(false);img_[10].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 8:
+                img_[8].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false); img_[6].SetActive(false);
+                img_[7].SetActive(false);img_[9].SetActive(false);img_[10].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 9:
+                img_[9].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false); img_[6].SetActive(false);
+                img_[7].SetActive(false);img_[8].SetActive(false);img_[10].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 10:
+                img_[10].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false); img_[6].SetActive(false);
+                img_[7].SetActive(false);img_[8].SetActive(false);img_[9].SetActive(false);
+                img_[11].SetActive(false);img_[12].SetActive(false);
+            break;
+            case 11:
+                img_[11].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false); img_[6].SetActive(false);
+                img_[7].SetActive(false); img_[8].SetActive(false); img_[9].SetActive(false);img_[10].SetActive(false);
+                img_[12].SetActive(false);
+            break;
+            case 12:
+                img_[12].SetActive(true);
+                img_[0].SetActive(false); img_[1].SetActive(false); img_[2].SetActive(false); img_[3].SetActive(false); img_[4].SetActive(false); img_[5].SetActive(false); img_[6].SetActive(false);
+                img_[7].SetActive(false); img_[8].SetActive(false); img_[9].SetActive(false); img_[10].SetActive(false); img_[11].SetActive(false); 
+            break;
+            case 13:
+                pos=0;
+                cerrar.num_pos=0;
+            break;
+        }
+    }
+    public void cambio_Tuto()
+    {
+        sumar=true;
+    }
+}
