@@ -58,6 +58,17 @@ public abstract class Escena
         Assert.True(Vector3.Distance(esperado, real) < 0.01f, "expected " + esperado.x + "," + esperado.y + "," + esperado.z + " got " + real.x + "," + real.y + "," + real.z);
     }
 
+    /// <summary>What the game writes to the output while the action runs.</summary>
+    protected static string Salida(System.Action accion)
+    {
+        System.IO.TextWriter antes = System.Console.Out;
+        System.IO.StringWriter salida = new System.IO.StringWriter();
+        System.Console.SetOut(salida);
+        try { accion(); }
+        finally { System.Console.SetOut(antes); }
+        return salida.ToString();
+    }
+
     protected static string Escena_activa() { return UnityEngine.SceneManagement.SceneManager.GetActiveScene().name; }
 
     protected static player_Controller Jugador()
