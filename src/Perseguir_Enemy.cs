@@ -1,7 +1,7 @@
 /*
  * Animator state behaviour for chasing. On entry it clears the "caminar" bool and raises the
- * agenteNav speed to 5 and its turn rate to 360. Every update it re-targets player_pos, and on
- * exit it restores speed 1 and turn rate 180.
+ * agenteNav speed to 5 and its turn rate to 360. Every update it re-targets player_pos while there
+ * is one and clears "perseguir" once it is gone, and on exit it restores speed 1 and turn rate 180.
  */
 using UnityEngine;
 
@@ -18,12 +18,12 @@ public class Perseguir_Enemy : StateMachineBehaviour
     }
     public override void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        controlador.agenteNav.SetDestination(controlador.player_pos.position);
         // Clearing "perseguir" lets the Animator leave this state once player_pos is gone.
         if (controlador.player_pos == null)
         {
             animator.SetBool("perseguir", false);
         }
+        else controlador.agenteNav.SetDestination(controlador.player_pos.position);
     }
     public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
