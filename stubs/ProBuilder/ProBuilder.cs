@@ -11,7 +11,7 @@ namespace ProBuilder2.Common
 
     public class pb_Face
     {
-        public pb_Face(int[] distinctIndices) { this.distinctIndices = distinctIndices; }
+        internal pb_Face(int[] distinctIndices) { this.distinctIndices = distinctIndices; }
 
         /// <summary>The face's vertex indices, each once.</summary>
         public int[] distinctIndices { get; private set; }

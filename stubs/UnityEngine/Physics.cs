@@ -53,7 +53,6 @@ namespace UnityEngine
         public int value;
 
         public static implicit operator int(LayerMask mask) { return mask.value; }
-        public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
     }
 
     public static class Physics
