@@ -44,14 +44,20 @@ public class TrampasTests : Escena
         Assert.False(b.rg.useGravity);
     }
 
+    static activadorAlarma Zona()
+    {
+        activadorAlarma z = Add<activadorAlarma>();
+        z.carro = Add<alarmaTrampa>();
+        z.carro.speed = 6;
+        z.carro.pos_final = Obj("Untagged", 3).transform;
+        return z;
+    }
+
     [Fact]
     public void Carro_de_alarma_se_lleva_al_enemigo_y_ambos_desaparecen()
     {
-        alarmaTrampa a = Add<alarmaTrampa>();
-        a.speed = 6;
-        a.pos_final = Obj("Untagged", 3).transform;
-        activadorAlarma z = Add<activadorAlarma>();
-        z.carro = a;
+        activadorAlarma z = Zona();
+        alarmaTrampa a = z.carro;
         EnemyController e = Enemigo();
         e.enabled = false;
         e.transform.position = new Vector3(0, 0, 2);
@@ -70,11 +76,8 @@ public class TrampasTests : Escena
     [Fact]
     public void Carro_sin_enemigo_llega_solo_y_fuera_de_la_zona_no_sale()
     {
-        alarmaTrampa a = Add<alarmaTrampa>();
-        a.speed = 6;
-        a.pos_final = Obj("Untagged", 3).transform;
-        activadorAlarma z = Add<activadorAlarma>();
-        z.carro = a;
+        activadorAlarma z = Zona();
+        alarmaTrampa a = z.carro;
         Send(z, "OnTriggerStay", Obj("Player"));
         Send(z, "OnTriggerExit", Obj("Player"));
         Host.SetAxis("Jump", 1);
