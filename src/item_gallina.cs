@@ -103,7 +103,7 @@ public class item_gallina : MonoBehaviour
             entrar_jaula = true;
         }
 
-        if (other.gameObject.CompareTag("gallina") || other.gameObject.CompareTag("caja"))
+        if (recoger && (other.gameObject.CompareTag("gallina") || other.gameObject.CompareTag("caja")))
         {
             ya_otra = true;
         }
@@ -114,7 +114,7 @@ public class item_gallina : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Jaula"))
         {
-
+            entrar_jaula = false;
         }
     }
 

@@ -52,6 +52,7 @@ public class pausa : MonoBehaviour
         ui_pause.SetActive(false);
         tableros.SetActive(false);
         activado=!activado;
+        player_.seguir_vivo();
         cam_cinemachine.SetActive(true);
     }
     public void activation()

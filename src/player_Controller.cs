@@ -47,9 +47,9 @@ public class player_Controller : MonoBehaviour
                 transform.rotation = Quaternion.Euler(0f, angle, 0f);
                 Vector3 droMove = Quaternion.Euler(0f, targetAngle, 0f) * Vector3.forward;
 
-                // The speed is scaled by deltaTime, so speed 300 at 60 fps gives a velocity of 5
-                // units per second.
-                rg.velocity = droMove.normalized * (speed * Time.deltaTime);
+                // The speed is in units per minute, so speed 300 gives a velocity of 5 units per
+                // second at any frame rate.
+                rg.velocity = droMove.normalized * (speed / 60f);
             }
 
             if (Input.GetButtonUp("Horizontal") || Input.GetButtonUp("Vertical"))

@@ -13,6 +13,8 @@ public class JugadorTests : Escena
         Assert.Equal(120, p.transform.eulerAngles.y, 1);
         Cerca(Quaternion.Euler(0, 120, 0) * Vector3.forward * 5, p.rg.velocity);
         Assert.True(p.anim.GetBool("correr"));
+        Host.Frame(1 / 30f);
+        Cerca(Quaternion.Euler(0, 120, 0) * Vector3.forward * 5, p.rg.velocity);
         Host.SetAxis("Horizontal", 0);
         Host.Release("Horizontal");
         Run();

@@ -60,7 +60,10 @@ public class MenuTests : Escena
         Assert.Equal(pa.camara.position, pa.tableros.transform.position);
         pa.cerrar_pausa();
         Assert.False(pa.ui_pause.activeSelf || pa.tableros.activeSelf || pa.activado);
-        Assert.True(pa.cam_cinemachine.activeSelf);
+        Assert.True(pa.cam_cinemachine.activeSelf && p.vivo);
+        Host.Press("p");
+        Run();
+        Assert.True(pa.ui_pause.activeSelf && !p.vivo);
     }
 
     [Fact]

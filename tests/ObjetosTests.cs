@@ -76,7 +76,12 @@ public class ObjetosTests : Escena
         Assert.True(g.rg.useGravity && !g.GetComponent<BoxCollider>().isTrigger && !g.recoger);
         Run(31);
         Assert.True(!g.rg.useGravity && g.GetComponent<BoxCollider>().isTrigger);
-        Send(g, "OnTriggerEnter", Obj("Jaula"));
+        GameObject jaula = Obj("Jaula");
+        Send(g, "OnTriggerEnter", jaula);
+        Send(g, "OnTriggerExit", jaula);
+        Jump();
+        Assert.Equal(0, c.num_gallinas);
+        Send(g, "OnTriggerEnter", jaula);
         Jump();
         Assert.Equal(1, c.num_gallinas);
         Assert.Equal(RigidbodyConstraints.FreezePosition, g.rg.constraints);
