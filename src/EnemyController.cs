@@ -87,7 +87,7 @@ public class EnemyController : MonoBehaviour
                 }
             }
 
-            if(destino[numero].position.x == transform.position.x)
+            if(Mathf.Abs(destino[numero].position.x - transform.position.x) < 0.1f)
             {
                 numero += 1;
                 // Random.Range with ints excludes the upper bound, so the next follow time is 1 to
@@ -126,7 +126,7 @@ public class EnemyController : MonoBehaviour
         {
             anim.SetBool("caminar", true);
         }
-        isGrounded = Physics2D.OverlapCircle(checker.position, radius, whatIsGround);
+        isGrounded = Physics.CheckSphere(checker.position, radius, whatIsGround);
 
     }
 

@@ -7,9 +7,11 @@ public class EnemigoTests : Escena
     public void Patrulla_los_destinos_y_persigue_al_detector()
     {
         EnemyController e = Enemigo();
-        Run(36);
+        e.agenteNav.speed = 0;
+        e.transform.position = new Vector3(1.99f, 0, 0);
+        Run();
         Assert.Equal(1, e.numero);
-        Assert.Equal(2, e.transform.position.x);
+        e.agenteNav.speed = 3.5f;
         Run(72);
         Assert.Equal(0, e.numero);
         Assert.True(e.transform.position.x < -1.5f);

@@ -54,16 +54,6 @@ namespace UnityEngine
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
     }
 
-    public struct Vector2
-    {
-        public float x;
-        public float y;
-
-        internal Vector2(float x, float y) { this.x = x; this.y = y; }
-
-        public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-    }
-
     public struct Quaternion
     {
         public float x;
@@ -186,6 +176,8 @@ namespace UnityEngine
         public const float Infinity = float.PositiveInfinity;
 
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
+
+        public static float Abs(float f) { return Math.Abs(f); }
 
         internal static float Clamp01(float t) { return t < 0 ? 0 : t > 1 ? 1 : t; }
 

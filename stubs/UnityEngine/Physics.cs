@@ -37,8 +37,6 @@ namespace UnityEngine
 
     public class CapsuleCollider : Collider { }
 
-    public class Collider2D : Behaviour { }
-
     /// <summary>What the host hands to OnCollisionEnter: the other object's collider.</summary>
     public class Collision
     {
@@ -69,22 +67,13 @@ namespace UnityEngine
             }
             return dentro.ToArray();
         }
-    }
 
-    public static class Physics2D
-    {
-        /// <summary>The first Collider2D within radius on a layer in the mask, else null.</summary>
-        public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask)
+        /// <summary>Whether OverlapSphere finds a collider on a layer in the mask.</summary>
+        public static bool CheckSphere(Vector3 position, float radius, int layerMask)
         {
-            foreach (GameObject go in Host.objetos)
-            {
-                Collider2D col = go.GetComponent<Collider2D>();
-                if (col == null || !col.enabled || !go.activoEnJerarquia || (layerMask & (1 << go.layer)) == 0) continue;
-                Vector3 p = go.transform.position;
-                float dx = p.x - point.x, dy = p.y - point.y;
-                if (dx * dx + dy * dy <= radius * radius) return col;
-            }
-            return null;
+            foreach (Collider col in OverlapSphere(position, radius))
+                if ((layerMask & (1 << col.gameObject.layer)) != 0) return true;
+            return false;
         }
     }
 
