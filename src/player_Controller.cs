@@ -45,11 +45,11 @@ public class player_Controller : MonoBehaviour
                 float angle = Mathf.SmoothDampAngle(transform.eulerAngles.y, targetAngle, ref turnSmoothVelocity, turnSmoothTime);
 
                 transform.rotation = Quaternion.Euler(0f, angle, 0f);
-                Vector3 droMove = Quaternion.Euler(0f, targetAngle, 0f) * Vector3.forward;
+                Vector3 moveDir = Quaternion.Euler(0f, targetAngle, 0f) * Vector3.forward;
 
                 // The speed is in units per minute, so speed 300 gives a velocity of 5 units per
                 // second at any frame rate.
-                rg.velocity = droMove.normalized * (speed / 60f);
+                rg.velocity = moveDir.normalized * (speed / 60f);
             }
 
             if (Input.GetButtonUp("Horizontal") || Input.GetButtonUp("Vertical"))
