@@ -70,7 +70,7 @@ public class HighlightNearestFace : MonoBehaviour {
         // above; because the test is a strict <, a tie keeps the earlier face.
         for (int i = 0; i < count; i++)
         {
-            float test = UnityEngine.Vector3.Distance(movementPosition, FaceCenter(target, target.faces[i]));
+            float test = Vector3.Distance(movementPosition, FaceCenter(target, target.faces[i]));
             if (test < dist)
             {
                 dist = test;
